@@ -24,7 +24,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), before = new HashSet<KeyCode>();
-        public static Vector3 mousePosition = new Vector3(400, 300, 0);
+        public static Vector3 mousePosition;
         public static bool anyKey => held.Count > 0;
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
@@ -133,7 +133,7 @@ namespace UnityEngine
         static void Tell(Collider2D to, string method, Collider2D other)
         {
             GameObject o = to.gameObject;
-            if (Objects.Contains(o) && o.components.Contains(to) && o.activeInHierarchy)
+            if (Objects.Contains(o) && o.activeInHierarchy)
                 foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
                     Send(b, method, other);
         }

@@ -52,7 +52,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         public string tag = "Untagged";
-        public bool activeSelf = true;
+        bool activeSelf = true;
         public List<Component> components { get; internal set; } = new List<Component>();
 
         public GameObject(string name)
