@@ -55,9 +55,11 @@ public static class Game
         GameObject player = Make("player", 0, 0, null, "player");
         Rigidbody2D body = player.AddComponent<Rigidbody2D>();
         player.AddComponent<BoxCollider2D>();
+        // handlekeys reads the input before movement acts on it in the same frame.
+        handlekeys keys = player.AddComponent<handlekeys>();
         movement move = player.AddComponent<movement>();
         move.player = body;
-        player.AddComponent<handlekeys>().player = move;
+        keys.player = move;
 
         GameObject feet = Make("groundcheck", 0, -0.5f, player.transform);
         Box(feet, 0.8f, 0.2f, true);

@@ -9,10 +9,9 @@ public class handlekeys : MonoBehaviour
     }
 
     /// <summary>
-    /// Input is polled in FixedUpdate, so GetKeyDown/GetKeyUp can be missed or repeated when
-    /// physics steps don't line up with frames.
+    /// Input is polled in Update, once a frame, so each GetKeyDown/GetKeyUp is seen once.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (Input.GetKey(KeyCode.A))
         {
@@ -99,9 +98,5 @@ public class handlekeys : MonoBehaviour
         }
 
 
-    }
-    void Update()
-    {
-        
     }
 }

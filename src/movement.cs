@@ -97,7 +97,7 @@ public class movement : MonoBehaviour
         }
         
         
-        // Flags are cleared after use so a held key must re-request force each physics step.
+        // Flags are cleared after use so a held key must re-request force each frame.
         if (left==true)
         {
             player.AddForce(new Vector2(-speed, 0));
