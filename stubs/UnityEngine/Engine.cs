@@ -71,7 +71,6 @@ namespace UnityEngine
             Input.before = Input.held;
             Input.held = new HashSet<KeyCode>(keys);
             StartNew();
-            Call("FixedUpdate");
             foreach (Rigidbody2D body in Active<Rigidbody2D>())
                 body.Move();
             Triggers();

@@ -96,7 +96,7 @@ namespace UnityEngine
         public bool enabled = true;
     }
 
-    /// <summary>The engine calls Start, FixedUpdate, Update and the trigger methods by name.</summary>
+    /// <summary>The engine calls Start, Update and the trigger methods by name.</summary>
     public class MonoBehaviour : Behaviour
     {
     }
