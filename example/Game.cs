@@ -71,7 +71,7 @@ public static class Game
         move.collect = reach.AddComponent<collector>();
         GameObject sprite = Make("sprite", 0, 0, player.transform);
         sprite.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
-        move.spritediŗ = sprite.transform;
+        move.spritedir = sprite.transform;
         move.anim = sprite.AddComponent<Animation>();
         GameObject hand = Make("hand", 0.4f, 0, player.transform);
 

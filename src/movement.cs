@@ -23,7 +23,7 @@ public class movement : MonoBehaviour
     bool release;
     int state;
     public Animation anim;
-    public Transform spritediŗ;
+    public Transform spritedir;
     float speed;
     public Text Ptext;
     bool thr;
@@ -63,7 +63,7 @@ public class movement : MonoBehaviour
             {
                 // Negative x scale mirrors the sprite for leftward running; idle keeps whichever
                 // facing was last set.
-                this.spritediŗ.localScale = new Vector3(0.2F, 0.2F, 0.2f);
+                this.spritedir.localScale = new Vector3(0.2F, 0.2F, 0.2f);
                 anim.Play("running");
                 state = 1;
             }
@@ -74,7 +74,7 @@ public class movement : MonoBehaviour
             {
                 if (state != 2)
                 {
-                    this.spritediŗ.localScale = new Vector3(-0.2F, 0.2F, 0.2f);
+                    this.spritedir.localScale = new Vector3(-0.2F, 0.2F, 0.2f);
                     anim.Play("running");
                     state = 2;
                 }
