@@ -174,7 +174,7 @@ public class movement : MonoBehaviour
     public void throwprong2()
     {
         // Force grows with cursor distance, not normalized: a cursor 2 units right gives 140 on x.
-        float speed = 70f;
+        float forcespeed = 70f;
         if (prongcount > 0)
         {
             GameObject prong = Instantiate(throwable);
@@ -188,7 +188,7 @@ public class movement : MonoBehaviour
             float distX = mousepos.x - player.transform.position.x;
             float distY = mousepos.y - player.transform.position.y;
             float distZ = mousepos.z - player.transform.position.z;
-            Vector3 force = new Vector3(distX * speed, distY * speed, distZ * speed);
+            Vector3 force = new Vector3(distX * forcespeed, distY * forcespeed, distZ * forcespeed);
             bullet_rigid.AddForce(force);
             prongcount--;
         }
@@ -235,7 +235,7 @@ public class movement : MonoBehaviour
     /// </summary>
     public void throwhook()
     {
-        float speed = 1f;
+        float spawndist = 1f;
         float forcespeed=20f;
         if (!hooked)
         {
@@ -249,7 +249,7 @@ public class movement : MonoBehaviour
             float hypo = Mathf.Sqrt(distX * distX + distY * distY);
             // Spawns the hook one unit from the player toward the cursor, at z 0. A cursor exactly
             // on the player gives hypo 0.
-            hook.transform.position=new Vector3(player.transform.position.x+speed*distX/hypo, player.transform.position.y + speed * distY/hypo, distZ);
+            hook.transform.position=new Vector3(player.transform.position.x+spawndist*distX/hypo, player.transform.position.y + spawndist * distY/hypo, distZ);
             // Minus 90 points the sprite's up axis at the cursor.
             float angle = Mathf.Atan2(distY, distX) * Mathf.Rad2Deg - 90;
             hook.transform.eulerAngles = new Vector3(0, 0, angle);
