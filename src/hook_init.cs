@@ -85,12 +85,8 @@ public class hook_init : MonoBehaviour
 
 
         }
-        Rigidbody2D other = rope.attachedRigidbody;
-
-        Vector2 point = other.position;
-
         // Line runs from the joint's attached body to the hand, redrawn every frame.
-        myline.SetPosition(0, point);
+        myline.SetPosition(0, rope.attachedRigidbody.position);
         myline.SetPosition(1, hand.transform.position);
     }
 }
